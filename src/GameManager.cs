@@ -13,15 +13,15 @@ public class GameManager
   public int hand_count = 0;
 
   /// <summary>
-  /// Six slots per array; indexes must stay within 0-5.
+  /// Seven slots per array: slot 0, then one for each of the six hands or feet (counts 1 to 6).
   /// </summary>
-  public int[] foot_sticker = new int[] { 0, 0, 0, 0, 0, 0 };
-  public int[] foot_polish = new int[] { 0, 0, 0, 0, 0, 0 };
-  public int[] foot_paint = new int[] { 0, 0, 0, 0, 0, 0 };
+  public int[] foot_sticker = new int[] { 0, 0, 0, 0, 0, 0, 0 };
+  public int[] foot_polish = new int[] { 0, 0, 0, 0, 0, 0, 0 };
+  public int[] foot_paint = new int[] { 0, 0, 0, 0, 0, 0, 0 };
 
-  public int[] hand_sticker = new int[] { 0, 0, 0, 0, 0, 0 };
-  public int[] hand_polish = new int[] { 0, 0, 0, 0, 0, 0 };
-  public int[] hand_paint = new int[] { 0, 0, 0, 0, 0, 0 };
+  public int[] hand_sticker = new int[] { 0, 0, 0, 0, 0, 0, 0 };
+  public int[] hand_polish = new int[] { 0, 0, 0, 0, 0, 0, 0 };
+  public int[] hand_paint = new int[] { 0, 0, 0, 0, 0, 0, 0 };
 
   public bool check = false;
   public bool b_isRateCall = false;

@@ -135,8 +135,8 @@ public class Pause_Menu_New : MonoBehaviour {
     {
         GameManager.Instance.foot_count = 0;
         GameManager.Instance.hand_count = 0;
-        // Clears entries 0 to 5, so each of these arrays needs at least 6 elements.
-        for (int i = 0; i < 6; i++)
+        // Clears entries 0 to 6, so each of these arrays needs at least 7 elements.
+        for (int i = 0; i < 7; i++)
         {
             GameManager.Instance.foot_paint[i] = 0;
             GameManager.Instance.foot_polish[i] = 0;

@@ -99,7 +99,7 @@ public class SceneFour : MonoBehaviour {
 
     public void count_sticker(int num)
     {
-        // Needs hand_count to be a valid index into hand_sticker. reset clears six slots and Start
+        // Needs hand_count to be a valid index into hand_sticker. reset clears seven slots and Start
         // can raise the count to 6, so the array length has to cover that index.
         GameManager.Instance.hand_sticker[GameManager.Instance.hand_count] = num;
     }
@@ -280,14 +280,14 @@ public class SceneFour : MonoBehaviour {
     }
 
     /// <summary>
-    /// Sets the hand and foot counts to 0 and clears the first six slots of every per-hand and
+    /// Sets the hand and foot counts to 0 and clears the seven slots of every per-hand and
     /// per-foot array, so the next round starts with no stored choices.
     /// </summary>
     void reset()
     {
         GameManager.Instance.foot_count = 0;
         GameManager.Instance.hand_count = 0;
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < 7; i++)
         {
             GameManager.Instance.foot_paint[i] = 0;
             GameManager.Instance.foot_polish[i] = 0;

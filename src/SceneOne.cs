@@ -136,9 +136,9 @@ public class SceneOne : MonoBehaviour
 		{
 				GameManager.Instance.foot_count = 0;
 				GameManager.Instance.hand_count = 0;
-				// Six slots are cleared per array, so each of these arrays needs at least six
+				// Seven slots are cleared per array, so each of these arrays needs at least seven
 				// elements.
-				for (int i = 0; i < 6; i++) {
+				for (int i = 0; i < 7; i++) {
 						GameManager.Instance.foot_paint [i] = 0;
 						GameManager.Instance.foot_polish [i] = 0;
 						GameManager.Instance.foot_sticker [i] = 0;

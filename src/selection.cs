@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
+using DMAdBox;
 using DG.Tweening;
 
 
