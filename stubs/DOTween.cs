@@ -68,9 +68,7 @@ namespace DG.Tweening
             foreach (var tween in tweens.ToArray())
             {
                 bool done = true;
-                if (!tween.target.gameObject.gone)
-                    try { done = tween.advance(dt); }
-                    catch (Exception e) { Engine.say("error: " + e.GetType().Name + ": " + e.Message); }
+                if (!tween.target.gameObject.gone) Engine.guard(() => done = tween.advance(dt));
                 if (done) tweens.Remove(tween);
             }
         }
