@@ -121,8 +121,8 @@ public class SceneOne : MonoBehaviour
 
 		void wax_away1 ()
 		{
-				GameObject.Find ("Wax1").transform.DORotate (new Vector3 (0, 0, 180), 0.5f);
-				GameObject.Find ("Wax1").transform.DOMove (new Vector3 (9.5f, -2.75f), 1f);
+				GameObject.Find ("Wax").transform.DORotate (new Vector3 (0, 0, 180), 0.5f);
+				GameObject.Find ("Wax").transform.DOMove (new Vector3 (9.5f, -2.75f), 1f);
 		
 		}
 

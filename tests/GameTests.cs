@@ -182,8 +182,9 @@ public class GameTests
         Assert.Equal(0, find("Hairs").transform.localScale.x);
         Assert.Equal("(9.5, -2.75, 0)", find("Wax").transform.position.ToString());
 
-        said = more("call SceneOne wax_flick_mini", "wait 0.2");
+        said = more("call SceneOne wax_flick_mini", "wait 1.2");
         Assert.Equal(1, find("Wax_Gel_Mini1").transform.localScale.x);
+        Assert.Equal("(9.5, -2.75, 0)", find("Wax").transform.position.ToString());
         Assert.DoesNotContain("Ready", said);
         Assert.False(get<BoxCollider>("Button").enabled);
         said = more("call SceneOne wax_flick", "wait 1");
