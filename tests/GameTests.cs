@@ -57,9 +57,9 @@ public class GameTests
     [Fact]
     public void selection_unlocks_only_the_activities_earned()
     {
+        play("Loading");
         Engine.prefs["makeup"] = 1;
-        Engine.open("Selection");
-        more("wait 0.1");
+        more("load Selection", "wait 0.1");
         Assert.True(get<tk2dButton>("Makeup").enabled);
         Assert.False(get<SpriteRenderer>("lock_1").enabled);
         Assert.False(get<tk2dButton>("Pedicure").enabled);
