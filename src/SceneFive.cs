@@ -52,7 +52,7 @@ public class SceneFive : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 		// Scrolling waits 0.3 seconds before it starts.
 		yield return new WaitForSeconds(0.3f);
@@ -62,8 +62,8 @@ public class SceneFive : MonoBehaviour {
 			// With duration 1, t reaches 1 after about one second of frames. Lerp clamps t above
 			// 1, so the last frame lands exactly on endPosition.
 			t += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
 			yield return null; 
 		}
 	}

@@ -80,7 +80,7 @@ public class SceneFour : MonoBehaviour {
 
     }
 
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         // Waits 0.3 s before scrolling so the panel's layout can settle first.
         yield return new WaitForSeconds(0.3f);
@@ -91,8 +91,8 @@ public class SceneFour : MonoBehaviour {
         while (t < 1)
         {
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;
         }
     }
