@@ -24,8 +24,8 @@ public class loading : MonoBehaviour {
 		yield return new WaitForSeconds (2f);
 		GameObject.Find ("Bar2").transform.DOScale(new Vector2(GameObject.Find ("Bar2").transform.localScale.x+0.5f, GameObject.Find ("Bar2").transform.localScale.y), 0.2f);
 		yield return new WaitForSeconds (0.5f);
-		// Reads the name of the GameManager instance's object as the target; a name matching no
-		// branch loads nothing and leaves this screen up.
+		// Reads the target from GameManager's name field; a name matching no branch loads nothing
+		// and leaves this screen up.
 		scene_name = GameManager.Instance.name;
 		if(scene_name == "Selection"){
 			Application.LoadLevel("Selection");
